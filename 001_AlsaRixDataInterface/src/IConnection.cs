@@ -80,7 +80,7 @@ namespace AlsaRix.Data.Interface
         /// </summary>
         public static string DecryptString(string sInputString)
         {
-            string sKey = "KEY_HERE";
+            string sKey = "abcdefgh";
             string[] sInput = sInputString.Split("-".ToCharArray());
             byte[] data = new byte[sInput.Length];
             for (int i = 0; i < sInput.Length; i++)

@@ -27,7 +27,7 @@ namespace AlsaRix.Data.Connection.MYSQL
             get { return connectionStringValue; }
             set { connectionStringValue = value; }
         }
-        private AlsaRix.Data.Interface.TDataBaseParameter FParameter
+        public AlsaRix.Data.Interface.TDataBaseParameter FParameter
         {
             get { return parameterValue; }
             set { parameterValue = value; }
@@ -479,6 +479,180 @@ namespace AlsaRix.Data.Connection.MYSQL
                     return SQLCMD.ExecuteNonQuery().ToString();
                 return string.Empty;
             }
+        }
+        #endregion
+
+        #region "其他IConnection成員"
+        public DataSet GetData(string SQLText)
+        {
+            return GetData(SQLText, null);
+        }
+
+        public DataSet GetData(string SQLText, params DbParameter[] ParamsLists)
+        {
+            DataSet tmpResult = new DataSet();
+            if (string.IsNullOrEmpty(SQLText))
+            {
+                return tmpResult;
+            }
+            lock (lockobject)
+            {
+                using (FBaseConnection = new MySqlConnection(FConnectionString))
+                {
+                    using (FDataAdapter = new MySqlDataAdapter(SQLText, FBaseConnection))
+                    {
+                        if (ParamsLists != null)
+                        {
+                            foreach (MySqlParameter par in ParamsLists)
+                            {
+                                if (par != null)
+                                    FDataAdapter.SelectCommand.Parameters.Add(par);
+                            }
+                        }
+                        CheckConnectionState();
+                        FDataAdapter.SelectCommand.CommandTimeout = 0;
+                        FDataAdapter.Fill(tmpResult);
+                    }
+                }
+            }
+            return tmpResult;
+        }
+
+        public DataTable GetDataSchemaByTable(string SQLText, params DbParameter[] ParamsLists)
+        {
+            DataTable tmpResult = new DataTable();
+            lock (lockobject)
+            {
+                using (FBaseConnection = new MySqlConnection(FConnectionString))
+                {
+                    using (FDataAdapter = new MySqlDataAdapter(SQLText, FBaseConnection))
+                    {
+                        if (ParamsLists != null)
+                        {
+                            foreach (MySqlParameter par in ParamsLists)
+                            {
+                                if (par != null)
+                                    FDataAdapter.SelectCommand.Parameters.Add(par);
+                            }
+                        }
+                        CheckConnectionState();
+                        FDataAdapter.FillSchema(tmpResult, SchemaType.Mapped);
+                    }
+                }
+            }
+            return tmpResult;
+        }
+
+        public string UpdateData(string SQLText, DataSet FDataSet)
+        {
+            return UpdateData(SQLText, FDataSet.Tables[0]);
+        }
+
+        public string UpdateData(string SQLText, DataTable FDataTable)
+        {
+            lock (lockobject)
+            {
+                using (FBaseConnection = new MySqlConnection(FConnectionString))
+                {
+                    using (FDataAdapter = new MySqlDataAdapter(SQLText, FBaseConnection))
+                    {
+                        MySqlCommandBuilder builder = new MySqlCommandBuilder(FDataAdapter);
+                        CheckConnectionState();
+                        return FDataAdapter.Update(FDataTable).ToString();
+                    }
+                }
+            }
+        }
+
+        public object ExecuteScalar(string SQLText, params DbParameter[] ParamsLists)
+        {
+            lock (lockobject)
+            {
+                if (sqltransaction == null)
+                {
+                    using (FBaseConnection = new MySqlConnection(FConnectionString))
+                    {
+                        SQLCMD.Parameters.Clear();
+                        SQLCMD.Connection = FBaseConnection;
+                        if (ParamsLists != null)
+                        {
+                            foreach (MySqlParameter par in ParamsLists)
+                            {
+                                if (par != null)
+                                    SQLCMD.Parameters.Add(par);
+                            }
+                        }
+                        SQLCMD.CommandText = SQLText;
+                        if (OpenDataBase())
+                            return SQLCMD.ExecuteScalar();
+                        return string.Empty;
+                    }
+                }
+                if (FBaseConnection == null)
+                    FBaseConnection = new MySqlConnection(FConnectionString);
+                SQLCMD.Parameters.Clear();
+                if (SQLCMD.Connection == null || SQLCMD.Connection.ConnectionString != FBaseConnection.ConnectionString)
+                    SQLCMD.Connection = FBaseConnection;
+                if (ParamsLists != null)
+                {
+                    foreach (MySqlParameter par in ParamsLists)
+                    {
+                        if (par != null)
+                            SQLCMD.Parameters.Add(par);
+                    }
+                }
+                SQLCMD.CommandText = SQLText;
+                if (OpenDataBase())
+                {
+                    if (SQLCMD.Transaction == null && sqltransaction != null)
+                        SQLCMD.Transaction = sqltransaction;
+                    return SQLCMD.ExecuteScalar();
+                }
+                return string.Empty;
+            }
+        }
+
+        public void LockTransaction()
+        {
+            lock (lockobject)
+            {
+                FBaseConnection = new MySqlConnection(FConnectionString);
+                if (OpenDataBase())
+                {
+                    sqltransaction = FBaseConnection.BeginTransaction();
+                    SQLCMD.Connection = FBaseConnection;
+                    SQLCMD.Transaction = sqltransaction;
+                }
+            }
+        }
+
+        public void CommitTransaction()
+        {
+            lock (lockobject)
+            {
+                if (sqltransaction != null)
+                    sqltransaction.Commit();
+                UnLockTransaction();
+            }
+        }
+
+        public void RollbackTransaction()
+        {
+            lock (lockobject)
+            {
+                if (sqltransaction != null)
+                    sqltransaction.Rollback();
+                UnLockTransaction();
+            }
+        }
+
+        public DbParameter CreateParameter(string ParameterName, string ParameterType)
+        {
+            MySqlParameter par = new MySqlParameter();
+            par.ParameterName = ParameterName;
+            if (!string.IsNullOrEmpty(ParameterType))
+                par.MySqlDbType = (MySqlDbType)Enum.Parse(typeof(MySqlDbType), ParameterType, true);
+            return par;
         }
         #endregion
 

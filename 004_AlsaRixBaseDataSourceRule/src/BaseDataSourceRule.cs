@@ -1,7 +1,6 @@
 namespace AlsaRix.BaseDataSourceRule
 {
     using AlsaRix.Data;
-    using IPOS_Common.IO;
     using IPOS_Common;
     using AlsaRix.Data.Interface;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using AlsaRix.Data;
 using AlsaRix.Data.DataAccessFactory;
-using IPOS_Common.IO;
 using IPOS_Common;
 using AlsaRix.Data.Interface;
 namespace AlsaRix.BaseDataSourceRule
