@@ -255,13 +255,13 @@ namespace iPosReportPivotGrid
                     where row.Field<int>("日期确认") <= iJS
                     select row;
 
-            // For the "未确认" option (index 0), the cut-off uses 日期1 instead, so unconfirmed
-            // documents are not dropped for lacking a confirmation date.
+            // The "未确认" option (index 0) uses the same cut-off on 日期确认, the only date the
+            // query returns.
             if (cmbRkZt.SelectedIndex == 0)
             {
                 query =
                     from row in dtCLTb.AsEnumerable()
-                    where row.Field<int>("日期1") <= iJS
+                    where row.Field<int>("日期确认") <= iJS
                     select row;
             }
 
@@ -362,8 +362,8 @@ namespace iPosReportPivotGrid
                             else
                             {
                                 dr2["数量"] = row["slc"];
-                                dr2["参考价"] = decDj;
-                                dr2["参考金额"] = decDj * intSl;
+                                dr2["参考价"] = decJe;
+                                dr2["参考金额"] = decJe * intSl;
                             }
                         }
                         //单据日期+库存本期发生
@@ -379,29 +379,29 @@ namespace iPosReportPivotGrid
                             else
                             {
                                 dr2["数量"] = row["slz"];
-                                dr2["参考价"] = decDj;
-                                dr2["参考金额"] = decDj * intSl;
+                                dr2["参考价"] = decJe;
+                                dr2["参考金额"] = decJe * intSl;
                             }
                         }
                     }
 
                 }
-                // With "未确认" selected, the period split uses 未确认日期. Empty quantities and amounts
-                // are replaced with 0. Otherwise 日期 is used and the values are copied as they are.
+                // With "未确认" selected, empty quantities and amounts are replaced with 0. Otherwise
+                // the values are copied as they are. Both split the period on 日期.
                 // In both cases this block runs after the reference-price block, so its 数量 and
                 // 实际金额 are the final values.
                 if (cmbRkZt.SelectedIndex == 0)
                 {
                     //单据日期
-                    if (Convert.ToDateTime(row["未确认日期"]) < Convert.ToDateTime(this.DateBegin.EditValue))
+                    if (Convert.ToDateTime(row["日期"]) < Convert.ToDateTime(this.DateBegin.EditValue))
                     {
                         dr2["单据类型"] = row["QCLX"];
                         dr2["数量"] = Convert.ToString(row["slc"]).Equals("") ? 0 : row["slc"];
                         dr2["实际金额"] = Convert.ToString(row["jec"]).Equals("") ? 0 : row["jec"];
                     }
                     //单据日期+库存本期发生
-                    if (Convert.ToDateTime(this.DateBegin.EditValue) <= Convert.ToDateTime(row["未确认日期"])
-                        && Convert.ToDateTime(row["未确认日期"]) <= Convert.ToDateTime(this.DateEnd.EditValue))
+                    if (Convert.ToDateTime(this.DateBegin.EditValue) <= Convert.ToDateTime(row["日期"])
+                        && Convert.ToDateTime(row["日期"]) <= Convert.ToDateTime(this.DateEnd.EditValue))
                     {
                         dr2["数量"] = Convert.ToString(row["slz"]).Equals("") ? 0 : row["slz"];
                         dr2["实际金额"] = Convert.ToString(row["jez"]).Equals("") ? 0 : row["jez"];

@@ -19,7 +19,7 @@ namespace iPosReportPivotGrid
     /// <summary>
     /// 佰丽源商品销售明细
     /// </summary>
-    public partial class FrmBLYSPSXMXReport : iPosReportPivotGrid.Common.BaseForm
+    public partial class FrmBLYSPSXMXReport : BaseForm
     {
         //报表线程
         Thread reportThread = null;
@@ -493,7 +493,7 @@ namespace iPosReportPivotGrid
                 {
                     if (dicId.Keys.Contains(Convert.ToInt32(dr["Id"])))
                     {
-                        dr["otherje"] = "";
+                        dr["xianjin"] = "";
                         dr["posje"] = "";
                         dr["lqje"] = "";
                         dr["zfbje"] = "";

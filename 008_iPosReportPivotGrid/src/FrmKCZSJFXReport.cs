@@ -12,7 +12,6 @@ using IPOS_Business;
 using DevExpress.XtraPivotGrid;
 using AlsaRix.Data.Interface;
 using AlsaRix.BaseDataSourceRule;
-using BaseApp;
 using iPosReportPivotGrid.Print;
 using iPosReportPivotGrid.Common;
 using iPosReportPivotGrid.CommodityTree;

@@ -15,7 +15,6 @@ using DevExtension;
 using AlsaRix.BaseDataSourceRule;
 using System.Linq;
 using IPOS_Business;
-using IPOS_Common.BasicSetting;
 using iPosReportPivotGrid.OpeExcel;
 using iPosReportPivotGrid.CommodityTree;
 
@@ -287,7 +286,7 @@ namespace iPosReportPivotGrid
             {
                 using (AlsaRix.BaseDataSourceRule.BaseDataSourceRule _db = new AlsaRix.BaseDataSourceRule.BaseDataSourceRule())
                 {
-                    this.dtTb = Bus_Rule_ReportQuerySource.GetKCZTJDataSouse1(sql, sPinPP, pl1, pl2, zcs, str);
+                    this.dtTb = Bus_Rule_ReportQuerySource.GetKCZTJDataSouse1(sql, sPinPP, pl1, pl2, zcs, str + sleftjoin1);
                 }
                 
             }

@@ -201,7 +201,7 @@ namespace iPosReportPivotGrid
                 drsBzs = dtBiZhong.Select(string.Format("Id = {0}", Convert.ToInt32(item["bz_id"])));
                 //外币
                 drsBzs1 = dtBiZhong.Select(string.Format("Id = {0}", Convert.ToInt32(item["wb_id"])));
-                if (drsBzs1 != null && drsBzs1.Count() > 0)
+                if (drsBzs.Count() > 0 && drsBzs1 != null && drsBzs1.Count() > 0)
                 {
                     //取出本币名称
                     strBiZhong = Convert.ToString(drsBzs[0]["bzmc"]).Equals("") ? "" : Convert.ToString(drsBzs[0]["bzmc"]);

@@ -51,7 +51,7 @@ namespace iPosReportPivotGrid
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.label1 = new System.Windows.Forms.Label();
-            this.icbField = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.icbField = new DevExpress.XtraEditors.ImageComboBoxEdit();
             this.panel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.chkXXJ.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnZd.Properties)).BeginInit();
@@ -472,6 +472,6 @@ namespace iPosReportPivotGrid
         private DevExpress.XtraEditors.SimpleButton btnXZ;
         private DevExpress.XtraEditors.SimpleButton btnSaveGS;
         private System.Windows.Forms.Label label1;
-        private DevExpress.XtraEditors.ComboBoxEdit icbField;
+        private DevExpress.XtraEditors.ImageComboBoxEdit icbField;
     }
 }

@@ -433,7 +433,8 @@ namespace iPosReportPivotGrid
             DevExpress.XtraPivotGrid.PivotGridField PROVINCE = new PivotGridField("省份", DevExpress.XtraPivotGrid.PivotArea.FilterArea);
             DevExpress.XtraPivotGrid.PivotGridField ZIP_CODE = new PivotGridField("邮编", DevExpress.XtraPivotGrid.PivotArea.FilterArea);
             DevExpress.XtraPivotGrid.PivotGridField CITY = new PivotGridField("城市", DevExpress.XtraPivotGrid.PivotArea.FilterArea);
-            DevExpress.XtraPivotGrid.PivotGridField E_MAIL = new PivotGridField("电子邮箱", DevExpress.XtraPivotGrid.PivotArea.FilterArea);
+            DevExpress.XtraPivotGrid.PivotGridField E_MAIL = new PivotGridField("email", DevExpress.XtraPivotGrid.PivotArea.FilterArea);
+            E_MAIL.Caption = "电子邮箱";
 
             DevExpress.XtraPivotGrid.PivotGridField JDRQ = new PivotGridField("建档日期", DevExpress.XtraPivotGrid.PivotArea.FilterArea);
             DevExpress.XtraPivotGrid.PivotGridField FKRQ = new PivotGridField("发卡日期", DevExpress.XtraPivotGrid.PivotArea.FilterArea);

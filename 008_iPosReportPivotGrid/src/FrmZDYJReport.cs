@@ -465,6 +465,9 @@ namespace iPosReportPivotGrid
             int ipaim = 0;
             if (chkSYZD.Checked)
             {
+                //GetKeHuQuYu 不返回以下支付金额列
+                foreach (string col in new[] { "lqje", "zfbje", "wxje", "by1je", "by2je", "by3je" })
+                    dtzdqKehu.Columns.Add(col, typeof(decimal));
                 foreach (DataRow dr in dtzdqKehu.Rows)
                 {
                     iBF = iQjBF;

@@ -26,7 +26,7 @@ namespace iPosReportPivotGrid
                 case "终端销售明细数据分析统计":
                     // Each branch first looks for an open MDI child with the given name and only
                     // creates the screen when none exists, which keeps one instance per report.
-                    if (!this.checkchildFrmExist("FrmZDXSMXSJFXReport"))
+                    if (!this.checkchildFrmExist("TerminalSalesDetailForm"))
                     {
                         TerminalSalesDetailForm frmpxtjReport = new TerminalSalesDetailForm();
                         frmpxtjReport.WindowState = FormWindowState.Maximized;
@@ -274,6 +274,7 @@ namespace iPosReportPivotGrid
                 // the menu entries.
                 if (Bus_Rule_UsersRule.ReportRole(OperateProID.ppYjHz, UserInfo["User_id"].ToString()))
                 {
+                    root.Nodes.Add(pp_report);
                 }
                 if (Bus_Rule_UsersRule.ReportRole(OperateProID.zdywcx, UserInfo["User_id"].ToString()))
                 {
@@ -306,6 +307,7 @@ namespace iPosReportPivotGrid
                 }
                 if (Bus_Rule_UsersRule.ReportRole(OperateProID.jxcreport, UserInfo["User_id"].ToString()))
                 {
+                    root.Nodes.Add(ReJXC);
                 }
                 if (Bus_Rule_UsersRule.ReportRole(OperateProID.zdxcreport, UserInfo["User_id"].ToString()))
                 {

@@ -656,20 +656,20 @@ namespace iPosReportPivotGrid
                         this.pivotGridControl1.Fields["终端名称"].SortOrder = PivotSortOrder.Descending;
                     }
 
-                    if (field.FieldName.ToString().Equals("终端代码"))
+                    else if (field.FieldName.ToString().Equals("终端代码"))
                     {
                         this.pivotGridControl1.Fields["终端代码"].SortBySummaryInfo.Field = (PivotGridField)icbField.EditValue;
                         this.pivotGridControl1.Fields["终端代码"].SortOrder = PivotSortOrder.Ascending;
                     }
 
-                    if (field.FieldName.ToString().Equals("商品名称"))
+                    else if (field.FieldName.ToString().Equals("商品名称"))
                     {
                         this.pivotGridControl1.Fields["商品名称"].SortBySummaryInfo.Field = (PivotGridField)icbField.EditValue;
                         this.pivotGridControl1.Fields["商品名称"].SortOrder = PivotSortOrder.Descending;
                         break;
                     }
 
-                    if (field.FieldName.ToString().Equals("商品代码"))
+                    else if (field.FieldName.ToString().Equals("商品代码"))
                     {
                         this.pivotGridControl1.Fields["商品代码"].SortBySummaryInfo.Field = (PivotGridField)icbField.EditValue;
                         this.pivotGridControl1.Fields["商品代码"].SortOrder = PivotSortOrder.Descending;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
-using IPos;
 using IPOS_Business;
 namespace iPosReportPivotGrid.CommodityTree
 {

@@ -5,13 +5,9 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using AlsaRix.Data.Interface;
-using AlsaRix.Business;
 
 using IPOS_Business;
-using IPOS_Entity;
 using IPOS_Common;
-using IPOS_Business.IPritalia;
-using AlsaRix.Common;
 
 namespace iPosReportPivotGrid.CommodityTree
 {

@@ -8,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using iPosReportPivotGrid.WSDao;
 using System.Diagnostics;
 
 namespace iPosReportPivotGrid.OpeExcel
