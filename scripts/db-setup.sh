@@ -3,10 +3,10 @@
 # `ipos` (password ipos123, as in SystemDataSource.xml), and loads db/schema.sql.
 set -euo pipefail
 cd "$(dirname "$0")/.."
-if ! mysqladmin ping --silent 2>/dev/null; then
+if ! mysqladmin ping --silent >/dev/null 2>&1; then
   mkdir -p /run/mysqld && chown mysql:mysql /run/mysqld 2>/dev/null || true
   (mysqld_safe --user=mysql >/tmp/mysqld.log 2>&1 &)
-  for i in $(seq 1 60); do mysqladmin ping --silent 2>/dev/null && break; sleep 1; done
+  for i in $(seq 1 60); do mysqladmin ping --silent >/dev/null 2>&1 && break; sleep 1; done
 fi
 mysql -uroot <<'SQL'
 CREATE DATABASE IF NOT EXISTS ipos CHARACTER SET utf8mb4;

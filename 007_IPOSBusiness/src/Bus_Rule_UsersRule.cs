@@ -55,14 +55,14 @@ namespace IPOS_Business
                 tmpError = "密码不可为空！";
                 return null;
             }
-            if (!string.IsNullOrEmpty(password))
+            if (!string.IsNullOrEmpty(sdname))
             {
                 parameter = new MySqlParameter("@khdm", sdname);
                 parameters.Add(parameter);
             }
             else
             {
-                tmpError = "用户名不可为空！";
+                tmpError = "店铺代码不可为空！";
                 return null;
             }
             using (BaseDataSourceRule dataRule = new BaseDataSourceRule())
@@ -1277,7 +1277,7 @@ namespace IPOS_Business
                 parameters.Add(parameter2);
             }
             string strCmd = string.Empty;
-            strCmd = "select Id as lbid,lbdm as 代码,lbmc as 名称,zk as 折扣,jfje as 基本金额积分比,jfbl as 积分倍率,case when czk=1  then '是' else '否' end as 可储值卡  from ipos_viplb where 1=1 ";
+            strCmd = "select Id as lbid,lbdm as 代码,lbmc as 名称,zk as 折扣,jfje as 基本金额积分比,jfbl as 积分倍率,case when czk=1  then '是' else '否' end as 可储值卡  from ipos_viplb where 1=1 " + mcWhere;
 
             using (BaseDataSourceRule dataRule = new BaseDataSourceRule())
             {
@@ -1314,7 +1314,7 @@ namespace IPOS_Business
             }
             string strCmd = string.Empty;
 
-            strCmd = "select distinct b.Id vpid,a.tjr as 推荐人代码, b.vpmc as 推荐人名称 from ipos_qtlsd a  inner join ipos_vip b on a.tjr = b.vpdm where a.tjr <> ''  ";
+            strCmd = "select distinct b.Id vpid,a.tjr as 推荐人代码, b.vpmc as 推荐人名称 from ipos_qtlsd a  inner join ipos_vip b on a.tjr = b.vpdm where a.tjr <> ''  " + mcWhere;
 
             using (BaseDataSourceRule dataRule = new BaseDataSourceRule())
             {
@@ -1351,7 +1351,7 @@ namespace IPOS_Business
                 parameters.Add(parameter2);
             }
             string strCmd = string.Empty;
-            strCmd = @"select syt.Id as sytid,syt.sytdm as 收银台代码,syt.sytmc as 收银台名称,kh.khmc  终端名称  from ipos_syt syt inner join com_base_kehu kh on kh.Id=syt.zd_id where 1=1 ";
+            strCmd = @"select syt.Id as sytid,syt.sytdm as 收银台代码,syt.sytmc as 收银台名称,kh.khmc  终端名称  from ipos_syt syt inner join com_base_kehu kh on kh.Id=syt.zd_id where 1=1 " + mcWhere;
             using (BaseDataSourceRule dataRule = new BaseDataSourceRule())
             {
                 if (!string.IsNullOrEmpty(mcStr))
@@ -1387,7 +1387,7 @@ namespace IPOS_Business
                 parameters.Add(parameter2);
             }
             string strCmd = string.Empty;
-            strCmd = @"select Id as gkid,gkdm as 顾客代码,gkmc as 顾客名称,DATE(FROM_UNIXTIME(sr1))as 生日, case when VIP=1 then 'VIP会员' else '普通顾客' end as VIP标志 from ipos_customer where 1=1 ";
+            strCmd = @"select Id as gkid,gkdm as 顾客代码,gkmc as 顾客名称,DATE(FROM_UNIXTIME(sr1))as 生日, case when VIP=1 then 'VIP会员' else '普通顾客' end as VIP标志 from ipos_customer where 1=1 " + mcWhere;
             using (BaseDataSourceRule dataRule = new BaseDataSourceRule())
             {
                 if (!string.IsNullOrEmpty(mcStr))

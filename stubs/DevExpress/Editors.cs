@@ -56,7 +56,7 @@ namespace DevExpress.XtraEditors
             Controls.Clear();
             foreach (EditorButton b in Properties.Buttons)
             {
-                var btn = new Button { Text = b.Caption ?? "...", Dock = DockStyle.Right, Width = 20, Cursor = Cursors.Default, Tag = b };
+                var btn = new Button { Text = b.Caption ?? "...", Dock = DockStyle.Right, Width = 20, Cursor = Cursors.Default, Tag = b, BackColor = SystemColors.Control, Font = new Font(FontFamily.GenericSansSerif, 6f), Padding = Padding.Empty };
                 btn.Click += (s, e) => PerformClick((EditorButton)((Control)s).Tag);
                 Controls.Add(btn);
             }

@@ -30,8 +30,8 @@ namespace DevExpress.XtraPivotGrid
         internal int areaIndex = -1;
         internal bool visible = true;
         PivotSummaryType summaryType;
-        PivotSortOrder sortOrder;
-        PivotTotalsVisibility totalsVisibility;
+        internal PivotSortOrder sortOrder;
+        internal PivotTotalsVisibility totalsVisibility;
 
         public PivotGridField() { SortBySummaryInfo = new PivotGridFieldSortBySummaryInfo(this); }
         public PivotGridField(string fieldName, PivotArea area) : this() { FieldName = fieldName; this.area = area; }
@@ -212,13 +212,15 @@ namespace DevExpress.XtraPivotGrid
 
     public class PivotFieldDisplayTextEventArgs : EventArgs
     {
-        internal PivotFieldDisplayTextEventArgs(PivotGridField field, object value, PivotGridValueType type, string text)
+        internal PivotFieldDisplayTextEventArgs(PivotGridField field, object value, PivotGridValueType type, bool isColumn, string text)
         {
-            Field = field; Value = value; ValueType = type; DisplayText = text;
+            Field = field; Value = value; ValueType = type; IsColumn = isColumn; DisplayText = text;
         }
         public PivotGridField Field { get; }
         public object Value { get; }
         public PivotGridValueType ValueType { get; }
+        /// <summary>True for a column's value, false for a row's.</summary>
+        public bool IsColumn { get; }
         public string DisplayText { get; set; }
     }
 

@@ -27,7 +27,7 @@ namespace DevExpress.XtraTab
 
     public class XtraTabControl : TabControl, ISupportInitialize
     {
-        XtraTabPage shown;
+        XtraTabPage left;
         public XtraTabControl() { TabPages = new XtraTabPageCollection(this); }
         public new XtraTabPageCollection TabPages { get; }
         public event TabPageChangedEventHandler SelectedPageChanged;
@@ -39,15 +39,17 @@ namespace DevExpress.XtraTab
             set { if (value != null && base.TabPages.Contains(value)) SelectedTab = value; }
         }
 
+        protected override void OnDeselecting(TabControlCancelEventArgs e) { base.OnDeselecting(e); if (!e.Cancel) left = e.TabPage as XtraTabPage; }
+
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            XtraTabPage prev = shown;
-            shown = SelectedTabPage;
-            if (prev != shown) SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(prev, shown));
+            XtraTabPage prev = left;
+            left = null;
+            if (prev != SelectedTabPage) SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(prev, SelectedTabPage));
         }
 
         public void BeginInit() { }
-        public void EndInit() { shown = SelectedTabPage; }
+        public void EndInit() { }
     }
 }

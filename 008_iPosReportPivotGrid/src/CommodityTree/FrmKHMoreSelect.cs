@@ -716,7 +716,7 @@ namespace iPosReportPivotGrid.CommodityTree
                                 else
                                 {
                                     if (flag)
-                                        tsbCondition.Append(string.Format(" OR {0}<>'{1}'", tnc.Tag, tnc.Name.Replace("'", "''")));
+                                        tsbCondition.Append(string.Format(" AND {0}<>'{1}'", tnc.Tag, tnc.Name.Replace("'", "''")));
                                     else
                                         tsbCondition.Append(string.Format(" OR {0}='{1}'", tnc.Tag, tnc.Name.Replace("'", "''")));
                                     ViewStr = ViewStr + "," + tnc.Text;

@@ -579,7 +579,7 @@ namespace iPosReportPivotGrid.CommodityTree
                                     ViewStr += parentNode.Text + "[" + childNode.Text;
 
                                     // With cbFX, each ticked value becomes <> and the values are
-                                    // still joined with OR.
+                                    // joined with AND.
                                     if (flagFX) items.Append(string.Format(" {0}<>'{1}' ", childNode.Tag, childNode.Name));
                                     else items.Append(string.Format(" {0}='{1}' ", childNode.Tag, childNode.Name));
                                     j++;
@@ -587,7 +587,7 @@ namespace iPosReportPivotGrid.CommodityTree
                                 else
                                 {
                                     if (flagFX)
-                                        items.Append(string.Format(" OR {0}<>'{1}'", childNode.Tag, childNode.Name));
+                                        items.Append(string.Format(" AND {0}<>'{1}'", childNode.Tag, childNode.Name));
                                     else
                                         items.Append(string.Format(" OR {0}='{1}'", childNode.Tag, childNode.Name));
                                     ViewStr += "," + childNode.Text;

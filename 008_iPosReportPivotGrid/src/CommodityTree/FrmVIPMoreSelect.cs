@@ -651,8 +651,7 @@ namespace iPosReportPivotGrid.CommodityTree
                                     if (!string.IsNullOrEmpty(ViewStr))
                                        ViewStr+="]";
                                     ViewStr += node.Text + "[" + n.Text;
-                                    // Inverting turns each comparison into <> while keeping the OR
-                                    // between them.
+                                    // Inverting turns each comparison into <> joined with AND.
                                     if (fx)
                                         sb1.Append(string.Format(" {0}<>'{1}' ", n.Tag, EscapeSqlValue(n.Name)));
                                     else
@@ -662,7 +661,7 @@ namespace iPosReportPivotGrid.CommodityTree
                                 else
                                 {
                                     if (fx)
-                                        sb1.Append(string.Format(" OR {0}<>'{1}'", n.Tag, EscapeSqlValue(n.Name)));
+                                        sb1.Append(string.Format(" AND {0}<>'{1}'", n.Tag, EscapeSqlValue(n.Name)));
                                     else
                                         sb1.Append(string.Format(" OR {0}='{1}'", n.Tag, EscapeSqlValue(n.Name)));
                                     ViewStr += "," + n.Text;
