@@ -65,7 +65,7 @@ static class Program
     static string Names(IEnumerable<BarItem> items)
     {
         var names = new List<string>();
-        foreach (BarItem i in items) names.Add(i.Caption);
+        foreach (BarItem i in items) names.Add(i.ToString());
         return string.Join(", ", names);
     }
 
@@ -115,12 +115,14 @@ static class Program
         Console.WriteLine("ribbon items (" + ribbon.Items.Count + "): " + Names(ribbon.Items));
         Console.WriteLine("controller items: " + ribbonController.BarItems.Count + ", container components: " + ribbonComponents.Components.Count);
 
-        // A ribbon that already has a Home page: the group goes onto it, no category is made.
+        // A ribbon that already has the Rich Edit category with a Home page: the group goes onto that page.
         var ribbon2 = new RibbonControl();
+        var category2 = new FontCategory();
+        ribbon2.PageCategories.Add(category2);
         var home = new HomePage();
-        ribbon2.Pages.Add(home);
+        category2.Pages.Add(home);
         new RibbonDesignTimeManager(creator, ribbon2, new RichEditBarController()).AddBarItemGroup();
         Console.WriteLine("== RibbonControl with a Home page");
-        Console.WriteLine("categories: " + ribbon2.PageCategories.Count + ", groups on Home: " + home.Groups.Count + ", items: " + ribbon2.Items.Count);
+        Console.WriteLine("categories: " + ribbon2.PageCategories.Count + ", pages in it: " + category2.Pages.Count + ", groups on Home: " + home.Groups.Count + ", selected page is Home: " + (ribbon2.SelectedPage == home) + ", items: " + ribbon2.Items.Count);
     }
 }

@@ -53,7 +53,8 @@ namespace DevExpress.XtraEditors
 
         void CreateButtons()
         {
-            Controls.Clear();
+            for (int i = Controls.Count - 1; i >= 0; i--)
+                if (Controls[i].Tag is EditorButton) Controls[i].Dispose();
             foreach (EditorButton b in Properties.Buttons)
             {
                 var btn = new Button { Text = b.Caption ?? "...", Dock = DockStyle.Right, Width = 20, Cursor = Cursors.Default, Tag = b, BackColor = SystemColors.Control, Font = new Font(FontFamily.GenericSansSerif, 6f), Padding = Padding.Empty };

@@ -69,7 +69,7 @@ namespace DevExpress.XtraGrid
         public object DataSource
         {
             get { return dataSource; }
-            set { dataSource = value; RefreshLayout(); }
+            set { dataSource = value; RefreshLayout(true); }
         }
 
         public BaseView MainView
@@ -83,7 +83,7 @@ namespace DevExpress.XtraGrid
                     value.GridControl = this;
                     if (!ViewCollection.Contains(value)) ViewCollection.Add(value);
                 }
-                RefreshLayout();
+                RefreshLayout(true);
             }
         }
 
@@ -93,7 +93,7 @@ namespace DevExpress.XtraGrid
         public bool FormsUseDefaultLookAndFeel { get; set; }
 
         public void BeginInit() { initCount++; }
-        public void EndInit() { if (--initCount == 0) RefreshLayout(); }
+        public void EndInit() { if (--initCount == 0) RefreshLayout(true); }
 
         /// <summary>Controls added by callers (a loading label) go on top of the rows.</summary>
         protected override void OnControlAdded(ControlEventArgs e)
@@ -102,8 +102,8 @@ namespace DevExpress.XtraGrid
             if (e.Control != grid && e.Control != footer) e.Control.BringToFront();
         }
 
-        /// <summary>Rebuilds the shown columns from the main view and binds the rows again.</summary>
-        internal void RefreshLayout()
+        /// <summary>Rebuilds the shown columns from the main view; rebind also binds the rows again.</summary>
+        internal void RefreshLayout(bool rebind = false)
         {
             if (initCount > 0) return;
             if (grid.Parent != this)
@@ -113,10 +113,13 @@ namespace DevExpress.XtraGrid
                 grid.BringToFront();
             }
             building = true;
-            grid.DataSource = null;
-            grid.Columns.Clear();
-            list = null;
             GridView view = mainView as GridView;
+            if (rebind || view == null || list == null)
+            {
+                grid.DataSource = null;
+                list = null;
+            }
+            grid.Columns.Clear();
             if (view != null)
             {
                 grid.ColumnHeadersVisible = view.OptionsView.ShowColumnHeaders || view is BandedGridView;
@@ -148,11 +151,14 @@ namespace DevExpress.XtraGrid
                 // Band captions stack above the column caption, one line each.
                 int lines = grid.Columns.Cast<DataGridViewColumn>().Select(dc => dc.HeaderText.Split('\n').Length).DefaultIfEmpty(1).Max();
                 grid.ColumnHeadersHeight = lines * (grid.Font.Height + 3) + 6;
-                object src = dataSource is IListSource ls ? ls.GetList() : dataSource;
-                DataView dv = src as DataView;
-                baseFilter = dv?.RowFilter;
-                list = dv != null ? new DataView(dv.Table) : src as IList;
-                grid.DataSource = list;
+                if (list == null)
+                {
+                    object src = dataSource is IListSource ls ? ls.GetList() : dataSource;
+                    DataView dv = src as DataView;
+                    baseFilter = dv?.RowFilter;
+                    list = dv != null ? new DataView(dv.Table) : src as IList;
+                    grid.DataSource = list;
+                }
             }
             building = false;
             RefreshData();
