@@ -51,6 +51,30 @@ namespace Tests
             }
         }
 
+        /// <summary>Runs an action that shows a MessageBox, closes the box when it appears and
+        /// returns its text (null when none was shown).</summary>
+        public static string AnswerMessageBox(Action action)
+        {
+            string text = null;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        text = Get<string>(f, "msgbox_text");
+                        timer.Stop();
+                        f.Close();
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            try { action(); } finally { timer.Stop(); timer.Dispose(); }
+            return text;
+        }
+
         /// <summary>Pumps the message loop until the condition holds (the report's background query
         /// binds through Invoke); fails after the timeout.</summary>
         public static void WaitFor(Func<bool> condition, int seconds = 60)

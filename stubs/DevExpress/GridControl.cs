@@ -47,7 +47,7 @@ namespace DevExpress.XtraGrid
         IList list;
         string baseFilter;
         int initCount;
-        bool building;
+        bool building, layoutPending;
         DataGridViewColumn dragColumn;
         int dragIndex;
         bool dragDone;
@@ -102,10 +102,30 @@ namespace DevExpress.XtraGrid
             if (e.Control != grid && e.Control != footer) e.Control.BringToFront();
         }
 
+        /// <summary>
+        /// Column and band changes are gathered and laid out once, when the caller is done (or
+        /// before anything reads the layout): re-creating the columns over many rows is slow.
+        /// </summary>
+        internal void LayoutChanged()
+        {
+            if (layoutPending) return;
+            layoutPending = true;
+            if (IsHandleCreated) BeginInvoke((Action)FlushLayout);
+        }
+
+        void FlushLayout() { if (layoutPending && !IsDisposed) RefreshLayout(); }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            FlushLayout();
+        }
+
         /// <summary>Rebuilds the shown columns from the main view; rebind also binds the rows again.</summary>
         internal void RefreshLayout(bool rebind = false)
         {
             if (initCount > 0) return;
+            layoutPending = false;
             if (grid.Parent != this)
             {
                 Controls.Add(footer);
@@ -167,6 +187,7 @@ namespace DevExpress.XtraGrid
         /// <summary>Applies the view's sorting and filters to the bound rows and updates the footer.</summary>
         internal void RefreshData()
         {
+            FlushLayout();
             GridView view = mainView as GridView;
             if (view == null) { footer.Visible = false; return; }
             if (list is DataView dv) view.Apply(dv, baseFilter);
@@ -184,6 +205,7 @@ namespace DevExpress.XtraGrid
 
         internal void BestFit()
         {
+            FlushLayout();
             grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
             foreach (DataGridViewColumn dc in grid.Columns) ((GridColumn)dc.Tag).Width = dc.Width;
         }
@@ -191,6 +213,7 @@ namespace DevExpress.XtraGrid
         /// <summary>The column whose header is at x, y (control coordinates), or null.</summary>
         internal GridColumn HeaderColumnAt(int x, int y)
         {
+            FlushLayout();
             DataGridView.HitTestInfo h = grid.HitTest(x, y);
             return h.Type == DataGridViewHitTestType.ColumnHeader && h.ColumnIndex >= 0 ? grid.Columns[h.ColumnIndex].Tag as GridColumn : null;
         }
@@ -217,8 +240,15 @@ namespace DevExpress.XtraGrid
             IList rows = Rows(out PropertyDescriptorCollection props);
             if (c.SummaryItem.SummaryType == SummaryItemType.Count) return rows.Count;
             List<decimal> nums = new List<decimal>();
-            foreach (object row in rows)
-                if (decimal.TryParse(Convert.ToString(Value(props, row, c), CultureInfo.InvariantCulture), NumberStyles.Any, CultureInfo.InvariantCulture, out decimal d)) nums.Add(d);
+            PropertyDescriptor pd = props.Find(c.FieldName ?? "", true);
+            if (pd != null)
+                foreach (object row in rows)
+                {
+                    object v = pd.GetValue(row);
+                    TypeCode t = Convert.GetTypeCode(v);
+                    if (t >= TypeCode.SByte && t <= TypeCode.Decimal) try { nums.Add(Convert.ToDecimal(v)); } catch (OverflowException) { }
+                    else if (v is string s && decimal.TryParse(s, NumberStyles.Any, CultureInfo.InvariantCulture, out decimal d)) nums.Add(d);
+                }
             switch (c.SummaryItem.SummaryType)
             {
                 case SummaryItemType.Min: return nums.Count > 0 ? nums.Min() : (object)null;
@@ -311,6 +341,7 @@ namespace DevExpress.XtraGrid
         {
             ISheet sheet = book.CreateSheet(WorkbookUtil.CreateSafeSheetName(string.IsNullOrEmpty(sheetName) ? "Sheet1" : sheetName));
             sheet.DisplayGridlines = gridLines;
+            FlushLayout();
             GridView view = mainView as GridView;
             if (view != null)
             {

@@ -34,7 +34,7 @@ namespace DevExpress.XtraGrid.Views.Base
         internal BaseViewPrintInfo GetPrintInfo() { return CreatePrintInfoInstance(new PrintInfoArgs(this)); }
 
         internal bool IsShown => GridControl != null && GridControl.MainView == this;
-        internal void LayoutChanged() { if (IsShown) GridControl.RefreshLayout(); }
+        internal void LayoutChanged() { if (IsShown) GridControl.LayoutChanged(); }
         internal void DataChanged() { if (IsShown) GridControl.RefreshData(); }
     }
 }
@@ -258,17 +258,20 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void Apply(DataView dv, string baseFilter)
         {
             DataColumnCollection fields = dv.Table.Columns;
-            dv.Sort = string.Join(", ", Columns.Where(c => c.groupIndex >= 0 && fields.Contains(c.FieldName)).OrderBy(c => c.groupIndex)
+            string sort = string.Join(", ", Columns.Where(c => c.groupIndex >= 0 && fields.Contains(c.FieldName)).OrderBy(c => c.groupIndex)
                 .Select(c => Field(c.FieldName) + (c.SortOrder == ColumnSortOrder.Descending ? " DESC" : ""))
                 .Concat(Columns.Where(c => c.groupIndex < 0 && c.SortOrder != ColumnSortOrder.None && fields.Contains(c.FieldName)).OrderBy(c => c.sortIndex)
                 .Select(c => Field(c.FieldName) + (c.SortOrder == ColumnSortOrder.Descending ? " DESC" : ""))));
+            if (dv.Sort != sort) dv.Sort = sort;
             List<string> parts = Columns.Where(c => !string.IsNullOrEmpty(c.filterText) && fields.Contains(c.FieldName))
                 .Select(c => "Convert(" + Field(c.FieldName) + ", 'System.String') LIKE '%" + LikeText(c.filterText) + "%'").ToList();
             parts.Add(filterExpression);
             parts.Add(baseFilter);
             try
             {
-                dv.RowFilter = string.Join(" AND ", parts.Where(p => !string.IsNullOrWhiteSpace(p)).Select(p => "(" + p + ")"));
+                // Setting the same filter again would make the grid reload every row.
+                string filter = string.Join(" AND ", parts.Where(p => !string.IsNullOrWhiteSpace(p)).Select(p => "(" + p + ")"));
+                if (dv.RowFilter != filter) dv.RowFilter = filter;
             }
             catch (Exception ex) when (ex is EvaluateException || ex is SyntaxErrorException)
             {

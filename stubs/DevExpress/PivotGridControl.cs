@@ -133,7 +133,7 @@ namespace DevExpress.XtraPivotGrid
                 parts.Add(c.DataField.HeaderText);
                 AddColumn(string.Join(" | ", parts), c.DataField.Width, true);
             }
-            grid.RowCount = r.Rows.Count;
+            grid.RowCount = grid.Columns.Count > 0 ? r.Rows.Count : 0;
             grid.Invalidate();
         }
 
