@@ -332,22 +332,22 @@ namespace iPosReportPivotGrid
                     row["djlx"] = rows["djlx"];
                     row["djmc"] = "期初";
 
-                    decimal sl = (decimal)dtTb.AsEnumerable().Where(row1 => (row1.Field<long>("fx")).Equals(1) && Convert.ToInt64(row1["qrrq"]) < iBeginTime).Sum(row1 => Convert.ToInt64(row1["sl"]));
-                    decimal je = dtTb.AsEnumerable().Where(row1 => ((row1.Field<long>("fx"))).Equals(1) && Convert.ToInt64(row1["qrrq"]) < iBeginTime).Sum(row1 => Convert.ToDecimal(row1.Field<double>("je")));
+                    decimal sl = (decimal)dtTb.AsEnumerable().Where(row1 => (Convert.ToInt64(row1["fx"])).Equals(1) && Convert.ToInt64(row1["qrrq"]) < iBeginTime).Sum(row1 => Convert.ToInt64(row1["sl"]));
+                    decimal je = dtTb.AsEnumerable().Where(row1 => ((Convert.ToInt64(row1["fx"]))).Equals(1) && Convert.ToInt64(row1["qrrq"]) < iBeginTime).Sum(row1 => Convert.ToDecimal(row1["je"]));
 
                     row["rksl"] = Convert.ToInt32(sl);
                     row["rkje"] = Convert.ToDecimal(je);
 
-                    decimal ck = dtTb.AsEnumerable().Where(row1 => row1.Field<long>("fx").Equals(-1) && Convert.ToInt64(row1["qrrq"]) < iBeginTime).Sum(row1 => Convert.ToInt64(row1["sl"]));
+                    decimal ck = dtTb.AsEnumerable().Where(row1 => Convert.ToInt64(row1["fx"]).Equals(-1) && Convert.ToInt64(row1["qrrq"]) < iBeginTime).Sum(row1 => Convert.ToInt64(row1["sl"]));
 
-                    decimal je2 = dtTb.AsEnumerable().Where(row1 => row1.Field<long>("fx").Equals(-1) && Convert.ToInt64(row1["qrrq"]) < iBeginTime).Sum(row1 => Convert.ToDecimal(row1.Field<double>("je")));
+                    decimal je2 = dtTb.AsEnumerable().Where(row1 => Convert.ToInt64(row1["fx"]).Equals(-1) && Convert.ToInt64(row1["qrrq"]) < iBeginTime).Sum(row1 => Convert.ToDecimal(row1["je"]));
 
                     row["cksl"] = Math.Abs(Convert.ToInt32(ck));
                     row["ckje"] = Math.Abs(Convert.ToDecimal(je2));
 
                     decimal kc = dtTb.AsEnumerable().Where(row1 => (Convert.ToInt64(row1["qrrq"]) < iBeginTime)).Sum(row1 => Convert.ToInt64(row1["sl"]));
 
-                    decimal je3 = dtTb.AsEnumerable().Where(row1 => (Convert.ToInt64(row1["qrrq"]) < iBeginTime)).Sum(row1 => Convert.ToDecimal(row1.Field<double>("je")));
+                    decimal je3 = dtTb.AsEnumerable().Where(row1 => (Convert.ToInt64(row1["qrrq"]) < iBeginTime)).Sum(row1 => Convert.ToDecimal(row1["je"]));
                     row["kcsl"] = Math.Abs(Convert.ToInt32(kc));
                     row["kcje"] = Math.Abs(Convert.ToDecimal(je3));
                     row.EndEdit();

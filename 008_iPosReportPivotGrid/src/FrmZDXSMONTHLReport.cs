@@ -470,7 +470,7 @@ namespace iPosReportPivotGrid
                 row["kdj"] = IsNUllSL(row["xpsl"]).Equals(0) ? Convert.ToDecimal(0) : Math.Round(Convert.ToDecimal(row["xsje"]) / Convert.ToDecimal(row["xpsl"]), 2);
                 row["ldl"] = IsNUllSL(row["xpsl"]).Equals(0) ? Convert.ToDecimal(0) : Math.Round(Convert.ToDecimal(row["jxssl"]) / Convert.ToDecimal(row["xpsl"]), 2);
                 row["jxss_vp"] = Convert.ToInt32(row["lssl_vp"]) + Convert.ToInt32(row["ltsl_vp"]);
-                row["jxse_vp"] = Convert.ToInt32(row["lsje_vp"]) + Convert.ToInt32(row["ltje_vp"]);
+                row["jxse_vp"] = Convert.ToDecimal(row["lsje_vp"]) + Convert.ToDecimal(row["ltje_vp"]);
                 if (Convert.ToDecimal(row["jxss_vp"]).Equals(0))
                 {
                     row["xsezb_vp"] = "0.00%";

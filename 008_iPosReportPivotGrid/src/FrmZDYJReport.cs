@@ -465,8 +465,8 @@ namespace iPosReportPivotGrid
             int ipaim = 0;
             if (chkSYZD.Checked)
             {
-                //GetKeHuQuYu 不返回以下支付金额列
-                foreach (string col in new[] { "lqje", "zfbje", "wxje", "by1je", "by2je", "by3je" })
+                //GetKeHuQuYu 不返回以下金额列
+                foreach (string col in new[] { "xnje", "lqje", "zfbje", "wxje", "by1je", "by2je", "by3je" })
                     dtzdqKehu.Columns.Add(col, typeof(decimal));
                 foreach (DataRow dr in dtzdqKehu.Rows)
                 {
@@ -539,12 +539,13 @@ namespace iPosReportPivotGrid
                     {
                         dr["sl"] = drHeJe[0]["sl"];
                         dr["je"] = Math.Round(Convert.ToDecimal(drHeJe[0]["je"]), 2);
+                        dr["xnje"] = drHeJe[0]["xnje"];
                         dr["ckj"] = drHeJe[0]["ckj"];
-                        dr["px"] = Convert.ToInt32(drHeJe[0]["dpmj"]).Equals(0) ? 0 : Convert.ToDecimal(drHeJe[0]["je"]) / Convert.ToDecimal(drHeJe[0]["dpmj"]) / iBF;
-                        dr["rx"] = Convert.ToInt32(drHeJe[0]["ygrs"]).Equals(0) ? 0 : Convert.ToDecimal(drHeJe[0]["je"]) / Convert.ToDecimal(drHeJe[0]["ygrs"]) / iBF;
+                        dr["px"] = Convert.ToInt32(dr["dpmj"]).Equals(0) ? 0 : Convert.ToDecimal(drHeJe[0]["je"]) / Convert.ToDecimal(dr["dpmj"]) / iBF;
+                        dr["rx"] = Convert.ToInt32(dr["ygrs"]).Equals(0) ? 0 : Convert.ToDecimal(drHeJe[0]["je"]) / Convert.ToDecimal(dr["ygrs"]) / iBF;
                         dr["xse"] = Math.Round(Convert.ToDecimal(drHeJe[0]["je"]) / (decimal)iBF, 2);
-                        dr["ldl"] = Convert.ToInt32(drHeJe[0]["xpsl"]).Equals(0) ? 0 : Math.Round(Convert.ToDecimal(drHeJe[0]["sl"]) / Convert.ToInt32(drHeJe[0]["xpsl"]), 2);
-                        dr["kdj"] = Convert.ToInt32(drHeJe[0]["xpsl"]).Equals(0) ? 0 : Math.Round(Convert.ToDecimal(drHeJe[0]["je"]) / Convert.ToInt32(drHeJe[0]["xpsl"]), 2);
+                        dr["ldl"] = Convert.ToInt32(dr["xpsl"]).Equals(0) ? 0 : Math.Round(Convert.ToDecimal(drHeJe[0]["sl"]) / Convert.ToInt32(dr["xpsl"]), 2);
+                        dr["kdj"] = Convert.ToInt32(dr["xpsl"]).Equals(0) ? 0 : Math.Round(Convert.ToDecimal(drHeJe[0]["je"]) / Convert.ToInt32(dr["xpsl"]), 2);
                         dr["pjzk"] = Convert.ToDecimal(drHeJe[0]["ckj"]).Equals(0) ? 0 : Math.Round(Convert.ToDecimal(drHeJe[0]["je"]) / Convert.ToInt32(drHeJe[0]["ckj"]), 2);
                         dr["dj"] = Convert.ToInt32(drHeJe[0]["sl"]).Equals(0) ? 0 : Math.Round(Convert.ToDecimal(drHeJe[0]["je"]) / Convert.ToInt32(drHeJe[0]["sl"]), 2);
 

@@ -228,12 +228,6 @@ namespace DevExpress.XtraGrid
             return rows;
         }
 
-        object Value(PropertyDescriptorCollection props, object row, GridColumn c)
-        {
-            object v = props.Find(c.FieldName ?? "", true)?.GetValue(row);
-            return v == DBNull.Value ? null : v;
-        }
-
         /// <summary>Sum, Min, Max or Average of the column's numeric values; Count counts the rows.</summary>
         object Summary(GridColumn c)
         {
@@ -355,10 +349,11 @@ namespace DevExpress.XtraGrid
                     for (int i = 0; i < header.Length; i++) row.CreateCell(i).SetCellValue(header[i]);
                 }
                 IList rows = Rows(out PropertyDescriptorCollection props);
+                PropertyDescriptor[] pds = cols.Select(c => props.Find(c.FieldName ?? "", true)).ToArray();
                 foreach (object item in rows)
                 {
                     IRow row = sheet.CreateRow(r++);
-                    for (int i = 0; i < cols.Count; i++) SetCell(row.CreateCell(i), Value(props, item, cols[i]), cols[i]);
+                    for (int i = 0; i < cols.Count; i++) SetCell(row.CreateCell(i), pds[i]?.GetValue(item), cols[i]);
                 }
                 if (view.OptionsView.ShowFooter && cols.Any(HasSummary))
                 {
@@ -374,7 +369,7 @@ namespace DevExpress.XtraGrid
         /// <summary>Numbers stay numbers; other values are written as the column displays them.</summary>
         static void SetCell(ICell cell, object v, GridColumn c)
         {
-            if (v == null) return;
+            if (v == null || v == DBNull.Value) return;
             TypeCode t = Convert.GetTypeCode(v);
             if (t == TypeCode.Boolean) cell.SetCellValue((bool)v);
             else if (t >= TypeCode.SByte && t <= TypeCode.Decimal) cell.SetCellValue(Convert.ToDouble(v));

@@ -67,6 +67,21 @@ namespace DevExpress.XtraPivotGrid
             if (e.Control != grid) e.Control.BringToFront();
         }
 
+        System.Drawing.Rectangle undockedBounds;
+
+        /// <summary>Docking back to None returns the grid to its bounds from before it was docked, as
+        /// WinForms does on Windows (Mono keeps the docked bounds, which then cover the screens' totals panel).</summary>
+        public override DockStyle Dock
+        {
+            get => base.Dock;
+            set
+            {
+                if (base.Dock == DockStyle.None && value != DockStyle.None) undockedBounds = Bounds;
+                base.Dock = value;
+                if (value == DockStyle.None && !undockedBounds.IsEmpty) Bounds = undockedBounds;
+            }
+        }
+
         public object DataSource { get => dataSource; set { dataSource = value; LayoutChanged(); } }
         public PivotGridFieldCollection Fields { get; }
         public PivotGridGroupCollection Groups { get; } = new PivotGridGroupCollection();

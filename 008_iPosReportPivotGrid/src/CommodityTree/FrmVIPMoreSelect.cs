@@ -360,7 +360,7 @@ namespace iPosReportPivotGrid.CommodityTree
             int li;
             // Each top-level node that is not unselected contributes one group, and groups are
             // joined with AND while the selected children inside a group are joined with OR.
-            // Example: " and ( ipos_vip.a='1'  OR ipos_vip.a='2' ) and ( ipos_vip.b='x' )". A
+            // Example: " and ( vp.a='1'  OR vp.a='2' ) and ( vp.b='x' )". A
             // group with no child at state 2 adds nothing.
             foreach (TreeNode node in trComm.Nodes)
             {
@@ -376,12 +376,12 @@ namespace iPosReportPivotGrid.CommodityTree
                         {
                             if (li == 0)
                             {
-                                sb1.Append(string.Format(" ipos_vip.{0}='{1}' ", n.Tag, EscapeSqlValue(n.Name)));
+                                sb1.Append(string.Format(" vp.{0}='{1}' ", n.Tag, EscapeSqlValue(n.Name)));
                           
                                 li++;
                             }
                             else
-                                sb1.Append(string.Format(" OR ipos_vip.{0}='{1}'", n.Tag, EscapeSqlValue(n.Name)));
+                                sb1.Append(string.Format(" OR vp.{0}='{1}'", n.Tag, EscapeSqlValue(n.Name)));
                         }
                     }
                     if (li != 0)
@@ -530,8 +530,7 @@ namespace iPosReportPivotGrid.CommodityTree
 
             StringBuilder sb1;
             int li;
-            // Same grouping as btnSearch_Click, but the columns are qualified with "vp." instead
-            // of "ipos_vip.".
+            // Same grouping as btnSearch_Click.
             foreach (TreeNode node in trComm.Nodes)
             {
                 if (node.ImageIndex != 0)

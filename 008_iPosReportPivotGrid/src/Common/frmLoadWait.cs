@@ -17,6 +17,9 @@ namespace iPosReportPivotGrid.Common
         /// </summary>
         private Thread thLoad;
 
+        /// <summary>Set by Abort; the form's own timer closes it (aborting the thread left the modal bar up under Mono).</summary>
+        private volatile bool stop;
+
         /// <summary>
         /// 载入窗体
         /// </summary>
@@ -46,6 +49,9 @@ namespace iPosReportPivotGrid.Common
             mqProgress.Properties.MarqueeAnimationSpeed = 60;
             mqProgress.Name = "mqProgress";            
             frmLoad.Controls.Add(mqProgress);
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) => { if (stop) { timer.Stop(); frmLoad.Close(); } };
+            timer.Start();
             try
             {
                 // ShowDialog runs a message loop on this thread, so the form stays responsive
@@ -96,10 +102,9 @@ namespace iPosReportPivotGrid.Common
         /// </summary>
         public void Abort()
         {
-            // Abort ends the loading thread directly; the field is not cleared, so a later Start
-            // on the same instance will not show the bar again.
-            if (thLoad != null)
-                thLoad.Abort();
+            // The form closes itself on its own thread, which then ends; the field is not cleared,
+            // so a later Start on the same instance will not show the bar again.
+            stop = true;
             GC.Collect();
         }
     }
