@@ -46,6 +46,7 @@ namespace Tests
                 DataRow[] rows = ((DataTable)grid.DataSource).Select("", "rq");
                 Assert.Equal(new[] { "2026-03-02", "2026-03-03" }, rows.Select(r => r["rq"].ToString()));
                 Assert.Equal("T950001", rows[0]["zddm"]);
+                Assert.Equal(10m, rows[0]["qcsl"]);
                 Assert.Equal(5m, rows[0]["phrksl"]);
                 Assert.Equal(-3m, rows[1]["lsxhsl"]);
                 Assert.Equal(rows[0]["qmsl"], rows[1]["qcsl"]);

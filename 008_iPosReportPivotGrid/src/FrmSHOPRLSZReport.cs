@@ -20,6 +20,7 @@ namespace iPosReportPivotGrid
         /// 单据类型（GetShopRlszQZMDataSoure 的 djlx），对应列名前缀
         /// </summary>
         private static readonly string[] djlxs = { "phrk", "phck", "hdrk", "hdck", "lsxh", "lsth", "tzd" };
+        private static readonly string[] qcInbound = { "phrk", "hdrk", "lsth" };
         private List<PrintFld> fields = new List<PrintFld>();
         private bool state = false;
         private Label _label = null;
@@ -117,8 +118,11 @@ namespace iPosReportPivotGrid
             }
             foreach (var zd in dtQzm.AsEnumerable().GroupBy(r => Convert.ToInt32(r["zd_id"])).OrderBy(g => g.Key))
             {
-                decimal qmsl = dtQc.AsEnumerable().Where(r => Convert.ToInt32(r["zd_id"]) == zd.Key).Sum(r => Convert.ToDecimal(r["sl"]));
-                decimal qmje = dtQc.AsEnumerable().Where(r => Convert.ToInt32(r["zd_id"]) == zd.Key).Sum(r => Convert.ToDecimal(r["je"]));
+                //期初数据中入库类（phrk、hdrk、lsth）与当期数据符号相反
+                var qc = dtQc.AsEnumerable().Where(r => Convert.ToInt32(r["zd_id"]) == zd.Key)
+                    .Select(r => new { fx = qcInbound.Contains(Convert.ToString(r["djlx"])) ? -1 : 1, sl = Convert.ToDecimal(r["sl"]), je = Convert.ToDecimal(r["je"]) });
+                decimal qmsl = qc.Sum(r => r.fx * r.sl);
+                decimal qmje = qc.Sum(r => r.fx * r.je);
                 DataRow[] drKehu = dtKehu.Select("Id = " + zd.Key);
                 foreach (var day in zd.GroupBy(r => Convert.ToString(r["rq"])).OrderBy(g => g.Key))
                 {
