@@ -20,7 +20,7 @@ CREATE TABLE IF NOT EXISTS ipos_vpsx (Id int PRIMARY KEY, xsmc varchar(50), qy i
 
 -- organisations, shops, customers (com_base_kehu)
 CREATE TABLE IF NOT EXISTS com_base_kehu (Id int PRIMARY KEY, pid int, sjkh_id int, khdm varchar(50), khmc varchar(100), zjf varchar(50),
-  xzdm int, qy_id int, lb_id int, jgsd2 int, arrange int, dpmj decimal(18,2), ygrs int, ty int DEFAULT 0, yc int DEFAULT 0, ycty int DEFAULT 0, qy int DEFAULT 0,
+  xzdm int, qy_id int, lb_id int, jgsd2 int DEFAULT 0, arrange int, dpmj decimal(18,2), ygrs int, ty int DEFAULT 0, yc int DEFAULT 0, ycty int DEFAULT 0, qy int DEFAULT 0,
   sx1_id int, sx2_id int, sx3_id int, sx4_id int, sx5_id int, sx6_id int, sx7_id int, sx8_id int, sx9_id int, sx10_id int);
 CREATE TABLE IF NOT EXISTS com_base_khxz2ywxz (Id int PRIMARY KEY, xzmc varchar(50), lbmc varchar(50));
 CREATE TABLE IF NOT EXISTS com_base_quyu (Id int PRIMARY KEY, qydm varchar(50), qymc varchar(100), bz varchar(200));
@@ -115,16 +115,16 @@ CREATE TABLE IF NOT EXISTS ipos_zdjbb (pid int, tyrq int, jmd int);
 
 -- front-desk retail receipts (qtlsd) with lines, payments and staff shares
 CREATE TABLE IF NOT EXISTS ipos_qtlsd (Id int PRIMARY KEY, djbh varchar(50), zd_id int, org_id int, rq int, yyrq int, zdrq int, bz varchar(200),
-  vpdm varchar(50), vplb_id int, gkdm varchar(50), gkmc varchar(100), tjr varchar(50), xslx int, syt_id int, syy_id int, dgy_id int,
+  vpdm varchar(50), vplb_id int, gkdm varchar(50), gkmc varchar(100), tjr varchar(50), xslx int, syt_id int, syy_id int, dgy_id int DEFAULT 0,
   dgy_list_id varchar(200), dgy_list_dm varchar(200), dgy_list_mc varchar(200), ydjh varchar(50), sckh varchar(50), sczk decimal(18,2),
   wkkh varchar(50), wkzk decimal(18,2), zlje decimal(18,2), fxje decimal(18,2), xpyx int, gd int DEFAULT 0, zf int DEFAULT 0, hz int DEFAULT 0);
 CREATE TABLE IF NOT EXISTS ipos_qtlsdmx (Id int PRIMARY KEY, pid int, sp_id int, spdm varchar(50), spmc varchar(100), gg1_id int, gg1dm varchar(50),
   gg1mc varchar(100), gg1nt varchar(100), gg2_id int, gg2dm varchar(50), gg2mc varchar(100), gg3_id int, kw_id int, sl int,
-  ckj decimal(18,2), dj decimal(18,2), zk decimal(18,2), je decimal(18,2), je_2 decimal(18,2), xnje decimal(18,2), kl decimal(18,2), cbj decimal(18,2),
+  ckj decimal(18,2), dj decimal(18,2), zk decimal(18,2), je decimal(18,2), je_2 decimal(18,2), xnje decimal(18,2), kl decimal(18,2) DEFAULT 0, cbj decimal(18,2) DEFAULT 0,
   dzbh varchar(50), dzzk decimal(18,2), dgy_list_id varchar(200), dgy_list_dm varchar(200), dgy_list_mc varchar(200),
-  sp_status int DEFAULT 0, zdcx_id int, kb_id int, th_id int, th_sl int DEFAULT 0);
+  sp_status int DEFAULT 0, zdcx_id int DEFAULT 0, kb_id int DEFAULT 0, th_id int, th_sl int DEFAULT 0);
 CREATE TABLE IF NOT EXISTS ipos_qtlsdjs (Id int PRIMARY KEY, pid int, js_id int, je decimal(18,2), ss_je decimal(18,2), hl decimal(18,4),
-  wb_id int, wb_je decimal(18,2), hc_je decimal(18,2), bz_id int, dm varchar(50));
+  wb_id int DEFAULT 0, wb_je decimal(18,2), hc_je decimal(18,2), bz_id int, dm varchar(50));
 CREATE TABLE IF NOT EXISTS ipos_qtlsdyj (Id int PRIMARY KEY, pid int, dgy_id int, sl int, je decimal(18,2), bzje decimal(18,2), yxsl int);
 
 -- retail sales and returns booked by the office (lsxhd, lsthd)
@@ -133,7 +133,7 @@ CREATE TABLE IF NOT EXISTS ipos_lsxhd (Id int PRIMARY KEY, djbh varchar(50), zd_
 CREATE TABLE IF NOT EXISTS ipos_lsxhdmx (Id int PRIMARY KEY, pid int, sp_id int, spdm varchar(50), spmc varchar(100), gg1_id int, gg1dm varchar(50),
   gg1mc varchar(100), gg2_id int, gg2dm varchar(50), gg2mc varchar(100), gg3_id int, kw_id int, sl int, ckj decimal(18,2), dj decimal(18,2),
   zk decimal(18,2), je decimal(18,2), vpdm varchar(50), dgy_list_id varchar(200), dgy_list_mc varchar(200));
-CREATE TABLE IF NOT EXISTS ipos_lsxhdjs (Id int PRIMARY KEY, pid int, js_id int, je decimal(18,2), hl decimal(18,4), wb_id int, wb_je decimal(18,2), hc_je decimal(18,2));
+CREATE TABLE IF NOT EXISTS ipos_lsxhdjs (Id int PRIMARY KEY, pid int, js_id int, je decimal(18,2), hl decimal(18,4), wb_id int DEFAULT 0, wb_je decimal(18,2), hc_je decimal(18,2));
 CREATE TABLE IF NOT EXISTS ipos_lsthd LIKE ipos_lsxhd;
 CREATE TABLE IF NOT EXISTS ipos_lsthdmx LIKE ipos_lsxhdmx;
 CREATE TABLE IF NOT EXISTS ipos_lsthdjs LIKE ipos_lsxhdjs;

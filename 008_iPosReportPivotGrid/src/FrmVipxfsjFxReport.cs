@@ -178,7 +178,7 @@ namespace iPosReportPivotGrid
             }
             else
             {
-                iRQEnd = ComputerParameter.ConvertDateTimeInt(Convert.ToDateTime(DateEnd.EditValue));
+                iRQEnd = ComputerParameter.ConvertDateTimeInt(Convert.ToDateTime(DateEnd.EditValue)) + 86399;
             }
             // Both bounds are inclusive. A begin date later than the end date is not blocked here;
             // it just returns no rows.
