@@ -142,7 +142,8 @@ namespace Tests
         [Fact]
         public void MonthlyReportDerivesNetSalesAndRatios()
         {
-            Db.Exec("INSERT INTO ipos_zdyjb2 VALUES (930001, 2026, 3, 10, 1000, -2, -200, 1600, 800, 1000, 4, 8, 1, 3, 300.50, 0, -0.25, 1)");
+            Db.Exec("INSERT INTO ipos_zdyjb2 (zd_id, nd, mn, lssl, lsje, ltsl, ltje, zbje, xsje, bzje, xpsl, gksl, xzvp, xpsl_vp, lsje_vp, ltsl_vp, ltje_vp, lssl_vp)" +
+                " VALUES (930001, 2026, 3, 10, 1000, -2, -200, 1600, 800, 1000, 4, 8, 1, 3, 300.50, 0, -0.25, 1)");
             using (var form = new FrmZDXSMONTHLReport())
             {
                 form.Show();
