@@ -15,9 +15,8 @@ namespace DevExpress.XtraBars
 
     public class ItemClickEventArgs : EventArgs
     {
-        public ItemClickEventArgs(BarItem item, BarItemLink link) { Item = item; Link = link; }
+        public ItemClickEventArgs(BarItem item) { Item = item; }
         public BarItem Item { get; }
-        public BarItemLink Link { get; }
     }
 
     public class BarItem : Component
@@ -29,7 +28,7 @@ namespace DevExpress.XtraBars
         public BarManager Manager { get; set; }
         public event ItemClickEventHandler ItemClick;
         /// <summary>Raises ItemClick, as a click on one of the item's links does.</summary>
-        public void PerformClick(BarItemLink link = null) { ItemClick?.Invoke(this, new ItemClickEventArgs(this, link)); }
+        public void PerformClick() { ItemClick?.Invoke(this, new ItemClickEventArgs(this)); }
         public override string ToString() => Caption ?? Name ?? GetType().Name;
     }
 
@@ -155,8 +154,8 @@ namespace DevExpress.XtraBars
             foreach (BarItemLink link in links)
             {
                 if (link.BeginGroup && menu.Items.Count > 0) menu.Items.Add(new ToolStripSeparator());
-                BarItemLink l = link;
-                menu.Items.Add(new ToolStripMenuItem(link.Item.Caption, null, (s, e) => l.Item.PerformClick(l)));
+                BarItem item = link.Item;
+                menu.Items.Add(new ToolStripMenuItem(item.Caption, null, (s, e) => item.PerformClick()));
             }
             menu.Show(screenPoint);
         }

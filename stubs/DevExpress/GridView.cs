@@ -107,9 +107,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class CustomMasterRowEventArgs : EventArgs
     {
-        public CustomMasterRowEventArgs(int rowHandle, int relationIndex) { RowHandle = rowHandle; RelationIndex = relationIndex; }
         public int RowHandle { get; }
-        public int RelationIndex { get; }
     }
 
     public delegate void CustomMasterRowEventHandler(object sender, CustomMasterRowEventArgs e);

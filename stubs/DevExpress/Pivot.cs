@@ -179,8 +179,6 @@ namespace DevExpress.XtraPivotGrid
         public int RowIndex { get; }
         public PivotGridField DataField => column.DataField;
         public object Value => result.GetValue(row, column, column.DataField);
-        public PivotGridValueType RowValueType => row.Type;
-        public PivotGridValueType ColumnValueType => column.Type;
         public PivotGridField[] GetRowFields() => (PivotGridField[])result.RowFields.Clone();
         public PivotGridField[] GetColumnFields() => (PivotGridField[])result.ColumnFields.Clone();
 

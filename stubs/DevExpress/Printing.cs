@@ -21,7 +21,6 @@ namespace DevExpress.XtraPrinting
     public class PageHeaderFooter
     {
         public PageHeaderArea Header { get; } = new PageHeaderArea();
-        public PageHeaderArea Footer { get; } = new PageHeaderArea();
     }
 
     /// <summary>The preview window; a plain stand-in, Show does nothing visible.</summary>
@@ -53,7 +52,6 @@ namespace DevExpress.XtraPrintingLinks
         public XtraPrinting.PrintingSystem PrintingSystem { get; set; }
         public object Component { get; set; }
         public object PageHeaderFooter { get; set; } = new XtraPrinting.PageHeaderFooter();
-        public bool DocumentCreated { get; private set; }
-        public void CreateDocument() { DocumentCreated = true; }
+        public void CreateDocument() { }
     }
 }

@@ -7,7 +7,6 @@ namespace DevExpress.Utils
     public enum DefaultBoolean { True, False, Default }
     public enum FormatType { None, Numeric, DateTime, Custom }
     public enum HorzAlignment { Default, Near, Center, Far }
-    public enum VertAlignment { Default, Top, Center, Bottom }
     public enum EditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused }
 
     /// <summary>How a value is turned into text: FormatType and FormatString.</summary>
@@ -31,15 +30,12 @@ namespace DevExpress.Utils
     public partial class TextOptions
     {
         public HorzAlignment HAlignment { get; set; }
-        public VertAlignment VAlignment { get; set; }
     }
 
     public partial class AppearanceOptions
     {
         public bool UseTextOptions { get; set; }
         public bool UseFont { get; set; }
-        public bool UseBackColor { get; set; }
-        public bool UseForeColor { get; set; }
     }
 
     public partial class AppearanceObject
@@ -70,7 +66,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         public string Name { get; set; }
         public bool ReadOnly { get; set; }
-        public bool AutoHeight { get; set; }
     }
     public partial class RepositoryItemTextEdit : RepositoryItem { }
     public partial class RepositoryItemCheckEdit : RepositoryItem { }

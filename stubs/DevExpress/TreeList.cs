@@ -18,7 +18,6 @@ namespace DevExpress.XtraTreeList
     public class TreeList : TreeView
     {
         public TreeListHitInfo CalcHitInfo(Point pt) => new TreeListHitInfo(GetNodeAt(pt) as TreeListNode);
-        public TreeListNode FocusedNode => SelectedNode as TreeListNode;
         public void SetFocusedNode(TreeListNode node) { SelectedNode = node; }
     }
 }
